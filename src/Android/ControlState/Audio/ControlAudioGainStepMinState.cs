@@ -1,0 +1,32 @@
+using System;
+using MoverioBasicFunctionUnityPlugin.Android.Accessor;
+using MoverioBasicFunctionUnityPlugin.Android.ControlState.Common;
+using MoverioBasicFunctionUnityPlugin.Common;
+
+namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Audio
+{
+    /// <summary>
+    /// オーディオゲインステップ最小取得制御クラス
+    /// </summary>
+    public class ControlAudioGainStepMinState : ControlBaseState<int>
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="accessor">Androidアクセッサインスタンス</param>
+        public ControlAudioGainStepMinState(IAndroidAccessor accessor) : base(accessor, "AudioGainStepMin")
+        {
+        }
+
+        /// <summary>
+        /// 設定（未対応）
+        /// </summary>
+        /// <param name="bundle">設定データ</param>
+        /// <returns>設定結果</returns>
+        public override Bundle Set(Bundle bundle)
+        {
+            // The minimum gain step is read-only and comes from the device.
+            throw new NotSupportedException();
+        }
+    }
+}
