@@ -151,7 +151,7 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Camera
             AndroidCameraProperty cameraProperty = new AndroidCameraProperty();
             // The direct cast throws if the bundle holds a value of another type under keyName.
             // Only a missing entry (null) is handled.
-            CameraProperty controlCameraProperty = (CameraProperty) bundle.GetObject(keyName);
+            CameraProperty controlCameraProperty = (CameraProperty) bundle.GetObject(keyName, null);
             if (controlCameraProperty == null)
             {
                 // The proxy is still sent with all fields left at their defaults. The reliability
