@@ -38,8 +38,7 @@ namespace MoverioBasicFunctionUnityPlugin.Android.Control
 
         public override void Destroy()
         {
-            // The key string must match exactly what the accessor knows. It is kept as written.
-            GetAccessor().Call("DisplyaDestroy", "destroy");
+            GetAccessor().Call("DisplayDestroy", "destroy");
         }
 
         protected override IControlStateFactory GetFactory()
