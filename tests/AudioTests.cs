@@ -52,21 +52,13 @@ namespace MoverioBasicFunctionUnityPlugin.Tests
         [Fact]
         public void AwakeWithTheHeadsetDetachedLogsTheOpenError()
         {
-            MoverioAudio audio = null;
-            Headset.Detach();
-            try
+            string errors = Frames.ErrorsOfAwakeWhileDetached<MoverioAudio>(() =>
             {
-                string errors = Frames.ErrorsOf(() => audio = new GameObject().AddComponent<MoverioAudio>());
-
-                Assert.Contains("MoverioAudio open error.", errors);
                 Assert.False(MoverioAudio.IsActive());
                 Assert.False(MoverioAudio.SetVolume(MoverioAudio.GetVolumeMin()));
-            }
-            finally
-            {
-                Headset.Attach();
-                Object.Destroy(audio);
-            }
+            });
+
+            Assert.Contains("MoverioAudio open error.", errors);
         }
 
         [Fact]

@@ -52,21 +52,13 @@ namespace MoverioBasicFunctionUnityPlugin.Tests
         [Fact]
         public void AwakeWithTheHeadsetDetachedLogsTheOpenError()
         {
-            MoverioDisplay display = null;
-            Headset.Detach();
-            try
+            string errors = Frames.ErrorsOfAwakeWhileDetached<MoverioDisplay>(() =>
             {
-                string errors = Frames.ErrorsOf(() => display = new GameObject().AddComponent<MoverioDisplay>());
-
-                Assert.Contains("MoverioDisplay open error.", errors);
                 Assert.False(MoverioDisplay.IsActive());
                 Assert.False(MoverioDisplay.SetBrightness(0));
-            }
-            finally
-            {
-                Headset.Attach();
-                Object.Destroy(display);
-            }
+            });
+
+            Assert.Contains("MoverioDisplay open error.", errors);
         }
 
         [Fact]

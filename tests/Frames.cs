@@ -2,8 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using com.mivolix.moverio.unity.moveriobasicfunctionsdkplugin;
 using UnityEngine;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // The components share static controls and one headset, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -47,6 +49,27 @@ namespace MoverioBasicFunctionUnityPlugin.Tests
             }
 
             return errors.ToString();
+        }
+
+        /// <summary>
+        /// Adds the component with the headset detached, runs the check, and returns what Awake
+        /// logged as errors. The headset is attached again and the component destroyed after.
+        /// </summary>
+        public static string ErrorsOfAwakeWhileDetached<T>(Action check) where T : MonoBehaviour
+        {
+            T component = null;
+            Headset.Detach();
+            try
+            {
+                string errors = ErrorsOf(() => component = new GameObject().AddComponent<T>());
+                check();
+                return errors;
+            }
+            finally
+            {
+                Headset.Attach();
+                Object.Destroy(component);
+            }
         }
     }
 }

@@ -157,20 +157,9 @@ namespace MoverioBasicFunctionUnityPlugin.Tests
         [Fact]
         public void AwakeWithTheHeadsetDetachedLogsTheOpenError()
         {
-            MoverioInput input = null;
-            Headset.Detach();
-            try
-            {
-                string errors = Frames.ErrorsOf(() => input = new GameObject().AddComponent<MoverioInput>());
+            string errors = Frames.ErrorsOfAwakeWhileDetached<MoverioInput>(() => Assert.False(MoverioInput.IsActive()));
 
-                Assert.Contains("open error.", errors);
-                Assert.False(MoverioInput.IsActive());
-            }
-            finally
-            {
-                Headset.Attach();
-                Object.Destroy(input);
-            }
+            Assert.Contains("open error.", errors);
         }
     }
 }
