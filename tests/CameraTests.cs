@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using android.os;
 using MoverioBasicFunctionUnityPlugin.Android.Accessor;
 using MoverioBasicFunctionUnityPlugin.Android.ControlState.Camera;
