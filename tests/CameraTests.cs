@@ -7,6 +7,7 @@ using MoverioBasicFunctionUnityPlugin.Android.Accessor;
 using MoverioBasicFunctionUnityPlugin.Android.ControlState.Camera;
 using MoverioBasicFunctionUnityPlugin.Common;
 using MoverioBasicFunctionUnityPlugin.Control;
+using MoverioBasicFunctionUnityPlugin.Control.Camera;
 using MoverioBasicFunctionUnityPlugin.Type;
 using UnityEngine;
 using Xunit;
@@ -84,6 +85,15 @@ namespace MoverioBasicFunctionUnityPlugin.Tests
             {
                 Build.VERSION.SDK_INT = 29;
             }
+        }
+
+        [Fact]
+        public void TheStartStateRefusesToOpenTheCameraBeforePermissionsAreGranted()
+        {
+            CameraState start = new InitializeCameraState();
+
+            Assert.False(start.Open());
+            Assert.Same(start, start.Opened());
         }
 
         [Fact]
