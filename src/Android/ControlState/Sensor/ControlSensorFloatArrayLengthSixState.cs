@@ -14,7 +14,6 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Sensor
         /// </summary>
         protected ControlSensorFloatArrayLengthSixState(IAndroidAccessor accessor, string keyName) : base(accessor, keyName)
         {
-            return;
         }
 
 
@@ -22,13 +21,13 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Sensor
         {
             Bundle result = new Bundle();
 
-            float[] tmp = accessor.Call<float[]>(keyName, "get");
+            float[] values = accessor.Call<float[]>(keyName, "get");
 
             // Only an array of exactly six values is passed through, so callers can always index
             // elements 0 to 5 without checking the length.
-            if (tmp.Length == 6)
+            if (values.Length == 6)
             {
-                result.PutObject(keyName, tmp);
+                result.PutObject(keyName, values);
             }
             else
             {

@@ -14,7 +14,6 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Sensor
         /// </summary>
         protected ControlSensorFloatState(IAndroidAccessor accessor, string keyName) : base(accessor, keyName)
         {
-            return;
         }
 
         /// <summary>
@@ -26,9 +25,7 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Sensor
             Bundle result = new Bundle();
 
             // The value is read again on every call and is not cached between readings.
-            float tmp = accessor.Call<float>(keyName, "get");
-
-            result.PutFloat(keyName, tmp);
+            result.PutFloat(keyName, accessor.Call<float>(keyName, "get"));
 
             return result;
         }
