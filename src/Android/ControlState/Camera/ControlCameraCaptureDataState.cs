@@ -24,13 +24,13 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Camera
         {
             // The Android side returns a signed byte array; each element is reinterpreted as
             // unsigned, so -1 becomes 255.
-            sbyte[] temp = accessor.Call<sbyte[]>(keyName, "get");
+            sbyte[] signedData = accessor.Call<sbyte[]>(keyName, "get");
             // A null result from the Android side would throw here, since Length is read without a
             // check.
-            var value = new byte[temp.Length];
-            for (int i = 0; i < temp.Length; i++)
+            var value = new byte[signedData.Length];
+            for (int i = 0; i < signedData.Length; i++)
             {
-                value[i] = (byte) temp[i];
+                value[i] = (byte) signedData[i];
             }
 
             var r = new Bundle();

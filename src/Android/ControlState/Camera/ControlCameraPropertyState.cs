@@ -110,7 +110,7 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Camera
             // Mode strings that match no table entry become the matching UNKNOWN value, and an
             // unmatched size or fps falls back to 640x480 or 15 fps. A read therefore never fails
             // because of an unexpected value.
-            CameraProperty getProperty = new CameraProperty() {
+            CameraProperty property = new CameraProperty() {
                 Brightness = cameraProperty.getBrightness(),
                 BrightnessMax = cameraProperty.getBrightnessMax(),
                 BrightnessMin = cameraProperty.getBrightnessMin(),
@@ -135,7 +135,7 @@ namespace MoverioBasicFunctionUnityPlugin.Android.ControlState.Camera
             };
             // The result is stored under the same keyName that Set reads, so a bundle from Get can
             // be edited and passed back to Set.
-            bundle.PutObject(keyName, getProperty);
+            bundle.PutObject(keyName, property);
 
             return bundle;
         }
