@@ -109,9 +109,9 @@ namespace MoverioBasicFunctionUnityPlugin.Android.Control
             // example, SDK_INT 30 gives a count of 2. The order of the lists must keep storage
             // last for this to work.
             int permissionsCount = permissions.Count;
-            using (AndroidJavaClass _build = new AndroidJavaClass("android.os.Build$VERSION"))
+            using (AndroidJavaClass version = new AndroidJavaClass("android.os.Build$VERSION"))
             {
-                if (29 < _build.GetStatic<int>("SDK_INT"))
+                if (29 < version.GetStatic<int>("SDK_INT"))
                 {
                     permissionsCount--;
                 }
